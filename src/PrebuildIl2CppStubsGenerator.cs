@@ -159,7 +159,7 @@ namespace Sellerix.ByteParser.IL2CppStubGenerator.PreprocessBuild
             if (!builder.Build())
             {
                 Debug.LogErrorFormat("Failed to start build of assembly {0}!", builder.assemblyPath);
-                return;
+                throw new BuildFailedException($"Can't compile {AssemblyName}: the build didn't start");
             }
 
             // Blocks the build callback until compilation ends, so compilationError has been set
